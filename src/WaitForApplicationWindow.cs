@@ -18,7 +18,7 @@ namespace WwiseSetupUX
                 {
                     while (!process.WaitForExit(100))
                     {
-                        // MainWindowHandle is read once and cached, so it is read anew each time.
+                        // Process caches MainWindowHandle; Refresh drops the cache so that it is read anew.
                         process.Refresh();
                         if (IntPtr.Zero != process.MainWindowHandle)
                         {
