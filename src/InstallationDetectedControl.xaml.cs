@@ -30,8 +30,10 @@ namespace WwiseSetupUX
         {
             Uri uri = new Uri(path, UriKind.Relative);
             System.Windows.Resources.StreamResourceInfo sri = Application.GetResourceStream(uri);
-            StreamReader sr = new StreamReader(sri.Stream, System.Text.Encoding.Default);
-            return sr.ReadToEnd();
+            using (StreamReader sr = new StreamReader(sri.Stream, System.Text.Encoding.Default))
+            {
+                return sr.ReadToEnd();
+            }
         }
 
         private void _password_PasswordChanged(object sender, RoutedEventArgs e)
